@@ -26,18 +26,17 @@ public class Program {
 
 	public static void Do (string line) {
 		string[] w = (line + " ").Split (' ');
-		GameObject o = GameObject.Find (w[0]);
-		MonoBehaviour s = o ? o.components.OfType<MonoBehaviour> ().FirstOrDefault (b => b.GetType ().GetMethod (w[1]) != null) : null;
 		if (w[0] == "show") {
 			Show ();
 		} else if (w[0] == "wait") {
 			// The last of these frames is the one that follows every command.
 			for (int i = (int) Math.Round (float.Parse (w[1]) * 10); i > 1; i--) Engine.Frame (0.1f);
-		} else if (s == null) {
-			Console.WriteLine ("Nothing matches " + line);
 		} else {
-			MethodInfo m = s.GetType ().GetMethod (w[1]);
-			m.Invoke (s, m.GetParameters ().Select (p => p.ParameterType == typeof (int) ? (object) int.Parse (w[2]) : null).ToArray ());
+			GameObject o = GameObject.Find (w[0]);
+			MonoBehaviour s = o ? o.components.OfType<MonoBehaviour> ().FirstOrDefault (b => b.GetType ().GetMethod (w[1]) != null) : null;
+			MethodInfo m = s ? s.GetType ().GetMethod (w[1]) : null;
+			if (m == null) Console.WriteLine ("Nothing matches " + line);
+			else m.Invoke (s, m.GetParameters ().Select (p => p.ParameterType == typeof (int) ? (object) int.Parse (w[2]) : null).ToArray ());
 		}
 		Engine.Frame (0.1f);
 	}
