@@ -49,6 +49,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void resume(){
+		GameObject.Find ("_RaceManager").GetComponent<Race_UI_Mobile>().enabled = true;
 		GameObject.FindGameObjectWithTag ("Player").GetComponent<SpeedometerUI> ().enabled = true;
 		Pause_panel.SetActive (false);
 		GamePlay_Panel.SetActive (true);

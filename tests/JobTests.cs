@@ -136,13 +136,13 @@ public class JobTests {
 	public void PauseResumeAndQuitToMenu () {
 		Race (1);
 		Do ("wait 2.5", "GameManager pause");
-		Behaviour speedometer = Find<SpeedometerUI> ("Car");
+		Behaviour speedometer = Find<SpeedometerUI> ("Car"), ui = Find<Race_UI_Mobile> ("_RaceManager");
 		Assert.Matches ("GameManager PausePanel LevelManager .* paused 0$", State ());
-		Assert.False (Find<Race_UI_Mobile> ("_RaceManager").enabled || speedometer.enabled);
+		Assert.False (ui.enabled || speedometer.enabled);
 		Assert.Contains ("ShowSequence 2", log.ToString ());
 		Do ("GameManager resume");
 		Assert.Matches ("GameManager GamePlayPanel LeftTurn .* CarAngle 1$", State ());
-		Assert.True (speedometer.enabled);
+		Assert.True (ui.enabled && speedometer.enabled);
 		Do ("GameManager mainMenu");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
 	}
