@@ -6,10 +6,10 @@ using RacingGameKit;
 using RacingGameKit.RGKCar.CarControllers;
 using Xunit;
 
-public class JobTests {
+public class GameTests {
 	StringWriter log = new StringWriter ();
 
-	public JobTests () {
+	public GameTests () {
 		Console.SetOut (log);
 		Preferences.Instance.RateUs = 0;
 		Program.Boot ();
