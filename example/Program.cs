@@ -1,4 +1,4 @@
-// The start: does the engine's part, building each scene in code and pressing what a player types.
+// Example host: does the engine's part, building each scene in code and pressing what a player types.
 using System;
 using System.Linq;
 using System.Reflection;
