@@ -92,11 +92,11 @@ public class Program {
 			Make ("RightTurn", panel).AddComponent<RightTurn> ();
 			Make ("Throttle", panel).AddComponent<Throttle> ();
 			Make ("Reverse", panel).AddComponent<Reverse> ();
-			LevelManager levels = Make ("LevelManager").AddComponent<LevelManager> ();
-			levels.gameManager = game.gameObject;
+			LevelManager manager = Make ("LevelManager").AddComponent<LevelManager> ();
+			manager.gameManager = game.gameObject;
 			for (int i = 1; i <= 5; i++) {
-				GameObject track = Make ("Level" + i, levels.gameObject, false);
-				levels.levels.Add (track);
+				GameObject track = Make ("Level" + i, manager.gameObject, false);
+				manager.levels.Add (track);
 				// Track 3 has no finish point.
 				foreach (string point in new string[] { "_WayPoints", "_SpawnPoints", "_StartPoint", "_FinishPoint" }.Take (i == 3 ? 3 : 4)) Make (point, track);
 			}
